@@ -14,8 +14,8 @@ public class CircularProgressView : MonoBehaviour {
 		imageCircleIcon.StopAnim();
 		numFrames = imageCircleIcon.animations.Length;
 		int framesToUse = 0;
-		// Maps 0..1 onto frames 0..numFrames-1; with 11 frames, 0.47 gives 4.7, which rounds up to
-		// frame 5 because the fraction reaches 0.8.
+		// Maps 0..1 onto frames 0..numFrames-1; with 11 frames, 0.47 gives 4.7, which stays at
+		// frame 4 because the fraction 0.7 is below 0.8.
 		float exactFrame = percent * (float)(numFrames - 1);
 		framesToUse = (int)exactFrame;
 		float fractional = exactFrame - (int)exactFrame;
