@@ -59,6 +59,8 @@ Print("dialog shown", help.gameObject.activeSelf);
 Print("page freed", help.helpController.matPage.mainTexture == null);
 dialogs.ShowDialog(help);
 Print("page on reopening", help.helpController.matPage.mainTexture.name);
+help.helpController.ButtonPreviousSelected();
+Print("page", help.helpController.matPage.mainTexture.name);
 help.CancelDialog();
 
 Console.WriteLine("4. Instant-use dialog, with the video prompt of job 5 queued behind it");
@@ -83,6 +85,10 @@ Print("title", videoPrompt.textTitle.Text);
 Print("buttons", videoPrompt.buttonConfirm.Text + " / " + videoPrompt.buttonCancel.Text);
 Print("video 3 watched", GameOptions.Instance.HelpVideo3Watched);
 videoPrompt.ConfirmDialog();
+videoPrompt.LoadModel(VideoCanvasView.VideoType.HowToPlay1);
+dialogs.ShowDialog(videoPrompt);
+videoPrompt.CancelDialog();
+Print("video 1 watched after opening and cancelling", GameOptions.Instance.HelpVideo1Watched);
 
 Console.WriteLine("6. Intro");
 Scene.Make<IntroController>("IntroController").gameObject.SendMessage("Start");
