@@ -18,10 +18,7 @@ public class UIRadioBtn : MonoBehaviour
 	public string Text;
 }
 
-public class UVAnimation
-{
-	public string name;
-}
+public class UVAnimation { }
 
 public class PackedSprite : MonoBehaviour
 {
