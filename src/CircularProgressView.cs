@@ -16,9 +16,9 @@ public class CircularProgressView : MonoBehaviour {
 		int framesToUse = 0;
 		// Maps 0..1 onto frames 0..numFrames-1; with 11 frames, 0.47 gives 4.7, which stays at
 		// frame 4 because the fraction 0.7 is below 0.8.
-		float exactFrame = percent * (float)(numFrames - 1);
+		float exactFrame = percent * (numFrames - 1);
 		framesToUse = (int)exactFrame;
-		float fractional = exactFrame - (int)exactFrame;
+		float fractional = exactFrame - framesToUse;
 		if (fractional >= 0.8f)
 			++framesToUse;
 		// Clamps out-of-range percents, such as above 1 or negative, to the first or last frame.

@@ -24,7 +24,7 @@ public class DialogDilletanteController : DialogBase
 
 	void Start()
 	{
-		inventoryList.ItemSelected += new InventoryListView.DelegateSelected(InventoryListItemSelected);
+		inventoryList.ItemSelected += InventoryListItemSelected;
 	}
 	
 	/// <summary>

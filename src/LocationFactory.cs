@@ -5,7 +5,7 @@ public partial class LocationFactory
     /// <summary>
     /// Maps each location ID to the routine that builds it; an ID without an entry has no builder.
     /// </summary>
-    private static Dictionary<Location.LocationID, LocationFactory.LocationFactoryHelperDelegate> factoryDelegates;
+    private static Dictionary<Location.LocationID, LocationFactoryHelperDelegate> factoryDelegates;
     /// <summary>
     /// These statics are shared by every build, so values set for one location persist until
     /// overwritten.
