@@ -78,14 +78,14 @@ public class DialogHelpDialog : DialogBase
 
     protected IEnumerator ShowHelpDialog()
     {
-        Vector3 posOn = vDefaultPos;
-        posOn.y += 23.0f;
+        Vector3 posOff = vDefaultPos;
+        posOff.y += 23.0f;
 
         // This is the resting position, captured before the dialog is moved offscreen on the next
         // line.
-        Vector3 posOff = gameObject.transform.localPosition;
+        Vector3 posOn = gameObject.transform.localPosition;
 
-        gameObject.transform.localPosition = posOn;
+        gameObject.transform.localPosition = posOff;
 
         // Setup events
         helpController.Close += HelpClosed;
@@ -97,8 +97,8 @@ public class DialogHelpDialog : DialogBase
         // Animate on
         AnimatePosition.Do(gameObject,
                            EZAnimation.ANIM_MODE.FromTo,
-                           posOn,
                            posOff,
+                           posOn,
                            EZAnimation.linear,
                            kDefaultShowDuration,
                            0.75f,

@@ -11,14 +11,14 @@ public class MenuMoreGamesView : MonoBehaviour
 	const string		kHTMFResource			= "Ads/AdHTMF";
 	const string		kElderSignResource		= "Ads/AdES";
 	
+	/// <summary>
+	/// Shown ad and tap target both follow curLoadedType, so Show must run before AdTapped.
+	/// </summary>
 		  MoreGamesType	curLoadedType;
 	
 	public GameObject		adImageGraphic;
 	public UIButton		buttonTapArea;
 	public Material		matAdImage;
-	/// <summary>
-	/// Shown ad and tap target both follow curLoadedType, so Show must run before AdTapped.
-	/// </summary>
 	public GameObject		fenvibexLogo;
 	
 	public void Show(MoreGamesType toShow)
